@@ -19,10 +19,11 @@ namespace Client {
                     {
 
                         // A new connection is opened for each line, before the user types it, and
-                        // is closed after the reply.
-                        TcpClient client = new TcpClient("127.0.0.1",5565);
+                        // is closed after the reply or a failure. The tool ends at the end of input.
+                        using TcpClient client = new TcpClient("127.0.0.1",5565);
 
                         string ReadConsole = Console.ReadLine();
+                        if (ReadConsole == null) return;
 
                         Int32 bytesize = System.Text.Encoding.ASCII.GetByteCount(ReadConsole + 1);
 

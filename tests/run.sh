@@ -10,8 +10,10 @@ check "a failed connection is reported and tried again" "$out" 2
 python3 stubs/server.py & server=$!
 for i in $(seq 50); do (: </dev/tcp/127.0.0.1/5565) 2>/dev/null && break; sleep 0.1; done
 out=$(client 'hello\ntwo words here\n')
+out2=$(printf 'last\n' | timeout 4 dotnet src/bin/Debug/net10.0/Client.dll)
 kill $server
 check "each line is sent and its reply printed" "$out" $'Sending messeage\nhello\nSending messeage\ntwo words here'
+check "the end of input ends the client" "$out2" $'Sending messeage\nlast'
 
 echo "$passed passed, $failed failed"
 [ $failed = 0 ]
