@@ -25,9 +25,7 @@ namespace Client {
                         string ReadConsole = Console.ReadLine();
                         if (ReadConsole == null) return;
 
-                        Int32 bytesize = System.Text.Encoding.ASCII.GetByteCount(ReadConsole + 1);
-
-                        byte[] data = new byte[bytesize];
+                        byte[] data;
 
                         data = System.Text.Encoding.ASCII.GetBytes(ReadConsole);
 
